@@ -698,7 +698,7 @@ namespace AT4500
             }
 
             //目录
-            g_sFilePath = lblPath.Text + "\\" + g_Config.sPrefix + "\\";
+            g_sFilePath = lblPath.Text + "\\" + txtPreffix.Text + "\\";
 
             //目录不存在则创建
             if (!Directory.Exists(g_sFilePath))
@@ -715,8 +715,7 @@ namespace AT4500
 
             string sFileName;
 
-            // File names use the trimmed textbox prefix, while the folder was built from
-            // g_Config.sPrefix, which is set here only when the box was blank.
+            // The folder and the file names both use the trimmed textbox prefix.
             string str = txtPreffix.Text + "_";
 
             DateTime dt = DateTime.Now;
@@ -848,6 +847,10 @@ namespace AT4500
                     // Append, not Create, because CreateFile has already written the header
                     // through File.CreateText; opening with Create would wipe it.
                     g_fsWriteCSV = new FileStream(g_sFilePath, FileMode.Append, FileAccess.Write, FileShare.Read, 1024);
+                    // Only the newest nFileKeep split files of the prefix stay; 0 keeps them all.
+                    string[] sFiles = Directory.GetFiles(g_sFilePath.Substring(0, g_sFilePath.LastIndexOf('\\')), txtPreffix.Text + "_*.CSV");
+                    Array.Sort(sFiles);
+                    for (int i = 0; g_Config.nFileKeep > 0 && i < sFiles.Length - g_Config.nFileKeep; i++) File.Delete(sFiles[i]);
                 }
                 return true;
 

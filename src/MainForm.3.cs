@@ -1001,6 +1001,8 @@ namespace AT4500
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            PanelBottom.Expanded = g_Config.bPanelBottom;
+            PanelRight.Expanded = g_Config.bPanelRight;
         }
 
         private void cbiRate_Click(object sender, EventArgs e)

@@ -204,7 +204,7 @@ namespace AT4500
             item = (General.type.ITEM)(comboItem.Value);
             if (g_Config.Style == item.ID) return;
             this.g_Config.Style = item.ID;
-            this.styleManager.ManagerStyle = (eStyle)(comboItem.Value);
+            this.styleManager.ManagerStyle = (eStyle)item.ID;
         }
 
         private void btnReConnect_Click(object sender, EventArgs e)
@@ -812,14 +812,14 @@ namespace AT4500
                 }
                 else
                 {
-                    if (g_nChannels > 32)
+                    if (g_nChannels > 64)
+                    {
+                        rate = 3;
+                    }
+                    else if (g_nChannels > 32)
                     {
                         //快速或者中速刷新率目测只有大约5Hz,必然只能设置为慢速
                         rate = 2;
-                    }
-                    else if (g_nChannels > 64)
-                    {
-                        rate = 3;
                     }
                 }
                 //清理表格显示
