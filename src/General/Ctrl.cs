@@ -54,7 +54,7 @@ namespace General
         /// </summary>
         public static void CBIAddItem(ComboBoxItem cbi, type.ITEM[] list, int nSelID, int nStart = 0)
         {
-            AddItems(cbi, list, nStart, item => item.ID == nSelID);
+            AddItems(cbi, list, nStart, item => item.ID == nSelID, 0);
         }
 
         /// <summary>
@@ -62,14 +62,18 @@ namespace General
         /// </summary>
         public static void CBIAddItem(ComboBoxItem cbi, type.ITEM[] list, string sSel, int nStart = 0)
         {
-            AddItems(cbi, list, nStart, item => item.Aux == sSel || Local.Text(item.sText) == sSel);
+            AddItems(cbi, list, nStart, item => item.Aux == sSel || Local.Text(item.sText) == sSel, 0);
         }
 
+        /// <summary>
+        /// A list of the machine's or the meter's names (ports, types): with no match nothing is
+        /// selected, so a saved name that is missing now is not replaced.
+        /// </summary>
         public static void CBIAddItem(ComboBoxItem cbi, List<string> list, string sSel)
         {
             type.ITEM[] items = new type.ITEM[list.Count];
             for (int i = 0; i < list.Count; i++) items[i] = new type.ITEM(i, list[i]);
-            CBIAddItem(cbi, items, sSel);
+            AddItems(cbi, items, 0, item => item.sText == sSel, -1);
         }
 
         /// <summary>
@@ -81,16 +85,15 @@ namespace General
             CBIAddItem(cbiUpper, list, nUpper, cbiLower.SelectedIndex + 1);
         }
 
-        static void AddItems(ComboBoxItem cbi, type.ITEM[] list, int nStart, System.Predicate<type.ITEM> IsSelected)
+        static void AddItems(ComboBoxItem cbi, type.ITEM[] list, int nStart, System.Predicate<type.ITEM> IsSelected, int nSel)
         {
             cbi.Items.Clear();
-            int nSel = 0;
             for (int i = System.Math.Max(nStart, 0); i < list.Length; i++)
             {
                 if (IsSelected(list[i])) nSel = cbi.Items.Count;
                 cbi.Items.Add(new ComboItem() { Text = Local.Text(list[i].sText), Value = list[i] });
             }
-            if (cbi.Items.Count > 0) cbi.SelectedIndex = nSel;
+            if (nSel < cbi.Items.Count) cbi.SelectedIndex = nSel;
         }
     }
 }
