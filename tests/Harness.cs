@@ -29,6 +29,11 @@ namespace AT4500.Tests
             return (T)o.GetType().GetField(sName, ALL).GetValue(o);
         }
 
+        public static void Set(object o, string sName, object value)
+        {
+            o.GetType().GetField(sName, ALL).SetValue(o, value);
+        }
+
         public static object Call(object o, string sName, params object[] args)
         {
             foreach (MethodInfo m in o.GetType().GetMethods(ALL))
