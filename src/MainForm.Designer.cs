@@ -730,8 +730,6 @@ namespace AT4500
             // lblPath
             // 
             this.lblPath.Name = "lblPath";
-            this.lblPath.AutoSize = false;
-            this.lblPath.Size = new System.Drawing.Size(260, 22);
             // 
             // labelItem3
             // 
@@ -751,14 +749,10 @@ namespace AT4500
             // lblRev
             // 
             this.lblRev.Name = "lblRev";
-            this.lblRev.AutoSize = false;
-            this.lblRev.Size = new System.Drawing.Size(230, 22);
             // 
             // lblInsVer
             // 
             this.lblInsVer.Name = "lblInsVer";
-            this.lblInsVer.AutoSize = false;
-            this.lblInsVer.Size = new System.Drawing.Size(230, 22);
             // 
             // lblSta
             // 

@@ -1,4 +1,3 @@
-using System;
 using General;
 
 namespace ATMeter
@@ -11,12 +10,10 @@ namespace ATMeter
         /// </summary>
         public static string GetName(string sModel)
         {
-            string s = (sModel ?? string.Empty).Trim().ToUpperInvariant();
-            int n = 0, i = 4;
-            if (s.StartsWith("AT45"))
-                while (i < s.Length && i < 9 && char.IsDigit(s[i])) n = n * 10 + (s[i++] - '0');
-            if (n <= 0) return Local.Text("Temperature Meter_温度测试仪");
-            return Local.Text(n + "-Channel Temperature Meter_" + n + "通道温度测试仪");
+            int n;
+            if (sModel.StartsWith("AT45") && int.TryParse(sModel.Substring(4), out n))
+                return Local.Text(n + "-Channel Temperature Meter_" + n + "通道温度测试仪");
+            return Local.Text("Temperature Meter_温度测试仪");
         }
     }
 }

@@ -24,9 +24,7 @@ namespace AT4500
             lblCh.ForeColor = ChColor;
             btnOK.Text = Local.Text("OK_确定");
             btnCancel.Text = Local.Text("Cancel_取消");
-            string[] names = main.g_Config.ChannelName;
-            if ((names != null) && (nCh >= 0) && (nCh < names.Length))
-                txtName.Text = names[nCh];
+            txtName.Text = main.g_Config.ChannelName[nCh];
         }
 
         private void btnOK_Click(object sender, EventArgs e)

@@ -25,8 +25,7 @@ namespace AT4500
             lblCh.ForeColor = ChColor;
             btnOK.Text = Local.Text("OK_确定");
             btnCancel.Text = Local.Text("Cancel_取消");
-            if (sTypeList != null)
-                foreach (string s in sTypeList) cbType.Items.Add(s);
+            foreach (string s in sTypeList) cbType.Items.Add(s);
             cbType.SelectedIndex = cbType.Items.IndexOf(sType);
         }
 
@@ -40,8 +39,7 @@ namespace AT4500
                     Local.Text(AppGlobal_Text.TitelText), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if ((m_Main.m_sTypeList != null) && (m_nCh < m_Main.m_sTypeList.Count))
-                m_Main.m_sTypeList[m_nCh] = sType;
+            m_Main.m_sTypeList[m_nCh] = sType;
             m_Main.UpdateTypeGrid(m_nCh, sType);
             m_Main.UpdateLoggerTitle(m_nCh, sType);
             Close();

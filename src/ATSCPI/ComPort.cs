@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Text;
@@ -50,7 +49,7 @@ namespace ATSCPI
             catch (Exception) { sNames = new string[0]; }
 
             var l = sNames.Where(s => !string.IsNullOrEmpty(s)).Distinct().ToList();
-            l.Sort(ComparePortNames);
+            l.Sort();
             sPortList.Clear();
             sPortList.AddRange(l);
             // No port on this system carries a mark saying it is the meter's own link,
@@ -77,50 +76,23 @@ namespace ATSCPI
         }
 
         /// <summary>Opens the prepared port (closing it first if already open).</summary>
-        public bool Open() { Exception ex; return OpenPort(out ex); }
-
-        private bool OpenPort(out Exception exErr)
+        public bool Open()
         {
-            exErr = null;
             lock (m_Lock)
             {
-                if (m_Port == null) { exErr = new InvalidOperationException("no port prepared"); return false; }
+                if (m_Port == null) return false;
                 try
                 {
                     if (m_Port.IsOpen) m_Port.Close();
                     m_Port.Open();
                     return true;
                 }
-                catch (Exception ex) { exErr = ex; return false; }
+                catch (Exception) { return false; }
             }
         }
 
         private void ClosePort() { try { if (m_Port != null && m_Port.IsOpen) m_Port.Close(); } catch (Exception) { } }
 
-        /// <summary>True if the port is listed by the system (and, on Unix, the device node is really there).</summary>
-        private static bool PortExists(string sPort)
-        {
-            try
-            {
-                if (!SerialPort.GetPortNames().Contains(sPort)) return false;
-                int p = (int)Environment.OSVersion.Platform;
-                return !(p == 4 || p == 6 || p == 128) || File.Exists(sPort);   // File.Exists is false for a dangling link
-            }
-            catch (Exception) { return false; }
-        }
-
-        // "COM2" before "COM10", "/dev/ttyUSB2" before "/dev/ttyUSB10"
-        private static int ComparePortNames(string a, string b)
-        {
-            string sA = a.TrimEnd("0123456789".ToCharArray()), sB = b.TrimEnd("0123456789".ToCharArray());
-            int c = string.CompareOrdinal(sA, sB);
-            if (c != 0) return c;
-            long nA, nB;
-            if (long.TryParse(a.Substring(sA.Length), NumberStyles.None, IC, out nA) &&
-                long.TryParse(b.Substring(sB.Length), NumberStyles.None, IC, out nB) && nA != nB)
-                return nA.CompareTo(nB);
-            return string.CompareOrdinal(a, b);
-        }
         #endregion
 
         #region Init / raw I/O 联机与收发
@@ -136,10 +108,7 @@ namespace ATSCPI
             }
             if (!SetPort(sPort, nBaud)) return eCOM_STATUS.picINIT_FAIL1;
 
-            Exception ex;
-            if (!OpenPort(out ex))
-                // gone meanwhile -> OPEN_FAIL; there but busy / denied / ioctl error -> INIT_FAIL1
-                return PortExists(sPort) ? eCOM_STATUS.picINIT_FAIL1 : eCOM_STATUS.picOPEN_FAIL;
+            if (!Open()) return eCOM_STATUS.picOPEN_FAIL;               // busy / denied / ioctl error
 
             if (nDelay > 0) Thread.Sleep(nDelay);
             string sIDN = Query("*IDN?");

@@ -54,13 +54,6 @@ namespace DevComponents.DotNetBar
             set { base.BackColor = value; backColorSet = true; Invalidate(); }
         }
 
-        /// <summary>Setting a width fixes the label's size (AutoSize off).</summary>
-        public new int Width
-        {
-            get { return base.Width; }
-            set { AutoSize = false; Size = new Size(value, Math.Max(Height, GetPreferredSize(Size.Empty).Height)); }
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             if (Image != null) { base.OnPaint(e); return; }
@@ -88,8 +81,6 @@ namespace DevComponents.DotNetBar
         public ComboBoxItem() { DropDownStyle = ComboBoxStyle.DropDownList; }
 
         public new event EventHandler SelectedIndexChanged;
-
-        public int ComboWidth { get { return Width; } set { Width = value; } }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {

@@ -202,11 +202,6 @@ namespace AxiPlotLibrary
                         float lx = i == 0 ? pa.Left - 4 - sz.Width : pa.Right + 4;
                         g.DrawString(s, font, textBrush, lx, py - sz.Height / 2);
                     }
-                    if (a.Visible && a.Title.Length > 0)
-                    {
-                        SizeF sz = g.MeasureString(a.Title, font);
-                        g.DrawString(a.Title, font, textBrush, i == 0 ? 2 : Width - sz.Width - 2, 2);
-                    }
                 }
                 using (var framePen = new Pen(Color.Gray)) g.DrawRectangle(framePen, pa);
 

@@ -42,14 +42,12 @@ namespace iPlotLibrary
     {
         double min = 0, span = 100, desiredStart = 0, desiredIncrement = 10;
         bool visible = true;
-        string title = "";
 
         public double Min { get { return min; } set { Set(ref min, value); } }
         public double Span { get { return span; } set { Set(ref span, value); } }
         public double DesiredStart { get { return desiredStart; } set { Set(ref desiredStart, value); } }
         public double DesiredIncrement { get { return desiredIncrement; } set { Set(ref desiredIncrement, value); } }
         public bool Visible { get { return visible; } set { Set(ref visible, value); } }
-        public string Title { get { return title; } set { Set(ref title, value ?? ""); } }
     }
 
     public class iPlotChannelX : iPlotPart
@@ -82,19 +80,6 @@ namespace iPlotLibrary
             Changed?.Invoke();
         }
 
-        public void Clear()
-        {
-            lock (Sync)
-            {
-                Xs.Clear();
-                Ys.Clear();
-                MaxX = double.NegativeInfinity;
-            }
-            Changed?.Invoke();
-        }
-
         public int Count { get { lock (Sync) return Xs.Count; } }
-        public double GetX(int i) { lock (Sync) return Xs[i]; }
-        public double GetY(int i) { lock (Sync) return Ys[i]; }
     }
 }
