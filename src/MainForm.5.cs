@@ -58,14 +58,9 @@ namespace AT4500
                 Invoke(new UpdateState(() => lblRunningTime.Text = DC.OATimeToString(fNow)));
                 if (g_fLastOATime == 0)
                 {
-                    if (!(bool)Invoke(new Func<bool>(Start)))
-                    {
-                        Invoke(new UpdateState(Stop));
-                        return;
-                    }
+                    if (!(bool)Invoke(new Func<bool>(FirstTick))) return;
                 }
                 else if (fNow - g_fLastOATime < (g_Config.Rate - 0.5) * DC.OATime_1s) return;
-                if (!g_FetchTimer.Enabled) return;
                 g_fLastOATime = fNow;
 
                 double[] fValueArray = g_ComPort.AT45_Fetch(g_nChannels);
@@ -75,6 +70,7 @@ namespace AT4500
                     Invoke(new UpdateMainFormStatus(FetchFailed), ATSCPI.ComPort.eCOM_STATUS.picINIT_FAIL2);
                     return;
                 }
+                if (!g_FetchTimer.Enabled) return;
                 Invoke(new UpdateMainForm(UpdateData), fValueArray);
                 Invoke(new UpdateMainForm(UpdateResultGrid), fValueArray);
             }
@@ -82,6 +78,17 @@ namespace AT4500
             {
                 g_nFetchBusy = 0;
             }
+        }
+
+        /// <summary>
+        /// UI thread: creates the file unless Stop came first; a failed Start stops again.
+        /// </summary>
+        bool FirstTick()
+        {
+            if (!g_FetchTimer.Enabled) return false;
+            if (Start()) return true;
+            Stop();
+            return false;
         }
 
         void FetchFailed(ATSCPI.ComPort.eCOM_STATUS eStatus)
