@@ -60,7 +60,8 @@ namespace AT4500
                 {
                     if (!(bool)Invoke(new Func<bool>(FirstTick))) return;
                 }
-                else if (fNow - g_fLastOATime < (g_Config.Rate - 0.5) * DC.OATime_1s) return;
+                // A sample whose log row tmUpdateGrid has not added yet would be overwritten by the next.
+                else if (tmUpdateGrid.Enabled || fNow - g_fLastOATime < (g_Config.Rate - 0.5) * DC.OATime_1s) return;
                 g_fLastOATime = fNow;
 
                 double[] fValueArray = g_ComPort.AT45_Fetch(g_nChannels);
