@@ -142,7 +142,17 @@ namespace DevComponents.DotNetBar
 
 namespace DevComponents.DotNetBar.Controls
 {
-    public class DataGridViewX : DataGridView { }
+    public class DataGridViewX : DataGridView
+    {
+        static readonly bool s_bMono = Type.GetType("Mono.Runtime") != null;
+
+        // Mono raises CellContentDoubleClick for no text cell; there a double click on any cell raises it.
+        protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellDoubleClick(e);
+            if (s_bMono && e.ColumnIndex >= 0 && e.RowIndex >= 0) OnCellContentDoubleClick(e);
+        }
+    }
 
     /// <summary>A read-only text column whose cells are DataGridViewLabelXCell.</summary>
     public class DataGridViewLabelXColumn : DataGridViewColumn
