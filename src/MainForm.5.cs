@@ -106,7 +106,7 @@ namespace AT4500
         }
 
         /// <summary>
-        /// Applies the config's axes: Y for temperatures and voltages, and the X span.
+        /// Applies the config's Y axes for temperatures and voltages; cbiDiv_Click and Plot_SetXAxis set X.
         /// </summary>
         void Plot_Set()
         {
@@ -123,8 +123,6 @@ namespace AT4500
             yAxis.DesiredStart = yAxis.Min;
             yAxis.DesiredIncrement = yAxis.Span / 10.0;
             yAxis.Visible = m_sTypeList.Exists(IsVoltage);
-
-            iPlot.get_XAxis(0).Span = g_Config.nXTime == 2 ? g_Config.Div : Const.OATime_1s * g_Config.Div;
         }
 
         static bool IsVoltage(string sType)
