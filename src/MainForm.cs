@@ -187,6 +187,9 @@ namespace AT4500
         {
             gridResult.GridColor = Color.DarkGray;
             gridResult.BackgroundColor = Color.Black;
+            // Lets go of the current cell first, so that a pending tick box edit is committed
+            // and validated while its column still exists.
+            gridResult.CurrentCell = null;
             gridResult.Columns.Clear();
             gridResult.Rows.Clear();
             int i;

@@ -64,6 +64,28 @@ namespace AT4500.Tests
         }
 
         [Fact]
+        public void StartWhileATickBoxIsStillInEditLogsToOneFile()
+        {
+            using (new Meter())
+            {
+                MainForm form = Ui.Connected();
+                DataGridViewX grid = Ui.Get<DataGridViewX>(form, "gridResult");
+                // as a click leaves it: current, in edit, changed and not committed
+                grid.CurrentCell = grid["en0", 6];
+                grid.BeginEdit(false);
+                ((System.Windows.Forms.IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = false;
+                grid.NotifyCurrentCellDirty(true);
+                string sDir = StartLogging(form);
+                DataGridViewX dgvLoger = Ui.Get<DataGridViewX>(form, "dgvLoger");
+                Assert.True(Ui.Pump(() => dgvLoger.RowCount >= 2, 10000));
+                StopLogging(form);
+
+                Assert.Single(Directory.GetFiles(Path.Combine(sDir, "AUTO")));
+                Ui.Close(form);
+            }
+        }
+
+        [Fact]
         public void SplitRollsOverKeepsTheNewestFilesAndGrowsTheFullFile()
         {
             using (new Meter())
