@@ -795,61 +795,61 @@ namespace AT4500
             // 
             this.lblMax1.Name = "lblMax1";
             this.lblMax1.AutoSize = false;
-            this.lblMax1.Size = new System.Drawing.Size(110, 22);
+            this.lblMax1.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMin1
             // 
             this.lblMin1.Name = "lblMin1";
             this.lblMin1.AutoSize = false;
-            this.lblMin1.Size = new System.Drawing.Size(110, 22);
+            this.lblMin1.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMax2
             // 
             this.lblMax2.Name = "lblMax2";
             this.lblMax2.AutoSize = false;
-            this.lblMax2.Size = new System.Drawing.Size(110, 22);
+            this.lblMax2.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMin2
             // 
             this.lblMin2.Name = "lblMin2";
             this.lblMin2.AutoSize = false;
-            this.lblMin2.Size = new System.Drawing.Size(110, 22);
+            this.lblMin2.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMax3
             // 
             this.lblMax3.Name = "lblMax3";
             this.lblMax3.AutoSize = false;
-            this.lblMax3.Size = new System.Drawing.Size(110, 22);
+            this.lblMax3.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMin3
             // 
             this.lblMin3.Name = "lblMin3";
             this.lblMin3.AutoSize = false;
-            this.lblMin3.Size = new System.Drawing.Size(110, 22);
+            this.lblMin3.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMax4
             // 
             this.lblMax4.Name = "lblMax4";
             this.lblMax4.AutoSize = false;
-            this.lblMax4.Size = new System.Drawing.Size(110, 22);
+            this.lblMax4.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMin4
             // 
             this.lblMin4.Name = "lblMin4";
             this.lblMin4.AutoSize = false;
-            this.lblMin4.Size = new System.Drawing.Size(110, 22);
+            this.lblMin4.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMax5
             // 
             this.lblMax5.Name = "lblMax5";
             this.lblMax5.AutoSize = false;
-            this.lblMax5.Size = new System.Drawing.Size(110, 22);
+            this.lblMax5.Size = new System.Drawing.Size(110, 40);
             // 
             // lblMin5
             // 
             this.lblMin5.Name = "lblMin5";
             this.lblMin5.AutoSize = false;
-            this.lblMin5.Size = new System.Drawing.Size(110, 22);
+            this.lblMin5.Size = new System.Drawing.Size(110, 40);
             // 
             // txtPreffix
             // 
