@@ -366,9 +366,9 @@ namespace AT4500
                     // EditedFormattedValue gives the state the click just produced; the cell's
                     // Value is not committed yet inside CellContentClick.
                     bool bAllEn = (bool)gridResult.Rows[e.RowIndex].Cells[col.Name].EditedFormattedValue;
-                    // A header-row tick is applied to the eight rows that follow it, and cleared
-                    // channels lose their shown result.
-                    for (int row = e.RowIndex + 1; row < e.RowIndex + 9; row++)
+                    // A header-row tick is applied to the channel rows of its module, up to the
+                    // first row with no channel, and cleared channels lose their shown result.
+                    for (int row = e.RowIndex + 1; row <= e.RowIndex + g_nModuleChannels && row < gridResult.RowCount && gridResult.Rows[row].Cells["ch" + sCol].Value != null; row++)
                     {
                         iCh = int.Parse(gridResult.Rows[row].Cells["ch" + sCol].Value.ToString());
                         Plot_ShowChannel(iCh - 1, bAllEn);

@@ -130,7 +130,7 @@ namespace AT4500
 
                     if (nLine == 1)
                     {
-                        if (sSepa[1] == "CH001")
+                        if (sSepa.Length > 1 && sSepa[1] == "CH001")
                         {
                         
                             ///////////////MAX/MIN/////////////////////
@@ -151,7 +151,7 @@ namespace AT4500
 
 
                         }
-                        else if (sSepa[0] == FILE_FILENAME && sSepa[2] == General.Local.Text(LT.TitelText, 0))
+                        else if (sSepa.Length > 2 && sSepa[0] == FILE_FILENAME && sSepa[2] == General.Local.Text(LT.TitelText, 0))
                         {
                             ///////////////MAX/MIN/////////////////////
                             bOld = false ;
@@ -558,7 +558,10 @@ namespace AT4500
             // Only a negative count is a failure, so zero channels are accepted.
             if (nChannels < 0
              )
+            {
+                PrintTip("Warning: Cannot retrieve the channels!_警告： 无法获取仪器通道数！", Color.Red);
                 return false;
+            }
 
             lblChs.Text = nChannels.ToString() + "-CH";
             g_nChannels = nChannels;
@@ -650,6 +653,8 @@ namespace AT4500
             {
                 if (File.Exists(FileName))
                     File.Delete(FileName);
+                // A file that can't be read loads as null: defaults start from a new object.
+                g_Config = new Config();
                 ResetConfig();
             }
 

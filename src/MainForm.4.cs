@@ -688,8 +688,8 @@ namespace AT4500
         {
             //关闭文件
             timerCloseFile.Enabled = false;
-            // Flush can throw on a failing stream. The catch still closes it, so the handle is
-            // released either way.
+            // Flush can throw on a failing stream. The catch shows it in the tip and still closes
+            // the stream, so the handle is released either way.
             if (g_fsWriteCSV != null)
             {
                 try
@@ -699,6 +699,7 @@ namespace AT4500
                 }
                 catch
                 {
+                    PrintTip("File Error!_文件错误！", Color.Red);
                     g_fsWriteCSV.Close();
                 }
             }
@@ -712,6 +713,7 @@ namespace AT4500
                 }
                 catch
                 {
+                    PrintTip("File Error!_文件错误！", Color.Red);
                     g_fsWriteAuxCSV.Close();
                 }
             }
@@ -778,13 +780,13 @@ namespace AT4500
             //是否可以开始采集了
             if (g_FetchTimer.Enabled == false)
             {
-                //准备接收数据
-                 g_ComPort.SendData("MEAS:START on", 0);
                 //如果不想开始，就退出
                 if (QuestionBox("Start?\n_开始采集吗？", LT.TitelText) == System.Windows.Forms.DialogResult.No)
                 {
                     return;
                 }
+                //准备接收数据
+                 g_ComPort.SendData("MEAS:START on", 0);
                 //通道修改过则重新联机
                 if (g_nChannels != g_ComPort.AT45_GetChannels()) StartUp();
 

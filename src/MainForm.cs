@@ -392,9 +392,12 @@ namespace AT4500
             // The row count equals the samples shown so far, so buffer slot n belongs to logger
             // row n.
             g_nBufferPtr = dgvLoger.Rows.Count;
+            // A full buffer ends logging; the file keeps every sample written so far.
             if (g_nBufferPtr > Const.TOTAL_BUFFER - 1)
             {
                 PrintTip("Memory OF!_内存溢出！", Color.Red);
+                Stop();
+                return;
             }
             // The timestamp comes from the running-time label text, so its resolution is whatever
             // that label shows.

@@ -38,6 +38,26 @@ namespace AT4500.Tests
         }
 
         [Fact]
+        public void AHeadRowTickCoversAModuleOfTenAndStopsAtTheLastChannel()
+        {
+            using (new Meter("--channels 30"))
+            {
+                // modules of 10, 20 to a column: the second column holds 21..30 and then empty rows
+                MainForm form = Ui.Connected();
+                DataGridViewX grid = Ui.Get<DataGridViewX>(form, "gridResult");
+                grid["en0", 0].Value = false;
+                Ui.Cell(form, "GridResult_CellContentClick", "en0", 0);
+                for (int ch = 0; ch < 10; ch++) Assert.False(Plot(form).get_Channel(ch).Visible);
+                Assert.True(Plot(form).get_Channel(10).Visible);
+
+                grid["en1", 11].Value = false;
+                Ui.Cell(form, "GridResult_CellContentClick", "en1", 11);
+                Assert.True(Plot(form).get_Channel(29).Visible);
+                Ui.Close(form);
+            }
+        }
+
+        [Fact]
         public void ClickingAChannelNumberThickensItsTrace()
         {
             MainForm form = Ui.NewForm();

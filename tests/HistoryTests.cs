@@ -81,6 +81,9 @@ namespace AT4500.Tests
             Assert.Equal("The specified file is invalid!\nLine:1", MessageBoxEx.LastText);
             Assert.Equal(sTitle, form.TitleText);
             Assert.Equal(0, Ui.Get<DataGridViewX>(form, "dgvLoger").RowCount);
+            File.WriteAllText(sFile, "a b c\r\n");
+            Assert.False(Import(form, sFile));
+            Assert.Equal("The specified file is invalid!\nLine:1", MessageBoxEx.LastText);
 
             sFile = Record(form);
             File.AppendAllText(sFile, "3,00:00:15,2026-12-13 10:00:15,1.0\r\n");

@@ -127,6 +127,28 @@ namespace AT4500.Tests
         }
 
         [Fact]
+        public void AFullBufferStopsLoggingAndKeepsTheSamples()
+        {
+            using (new Meter("--channels 8"))
+            {
+                MainForm form = Ui.Connected();
+                string sDir = StartLogging(form);
+                DataGridViewX dgvLoger = Ui.Get<DataGridViewX>(form, "dgvLoger");
+                Assert.True(Ui.Pump(() => dgvLoger.RowCount >= 2, 10000));
+                // as a long run leaves it: a log row for every slot of the buffer
+                dgvLoger.RowCount = Const.TOTAL_BUFFER;
+                System.Timers.Timer fetch = Ui.Get<System.Timers.Timer>(form, "g_FetchTimer");
+                Assert.True(Ui.Pump(() => !fetch.Enabled, 5000));
+                Ui.Pump(() => false, 2500);
+
+                Assert.Equal("Memory OF!", Ui.Get<LabelItem>(form, "lblTip").Text);
+                Assert.True(Ui.Get<ComboBoxItem>(form, "cbiRate").Enabled);
+                Assert.True(DataLines(Path.Combine(sDir, "AUTO", "AUTO_0001.CSV")) >= 2);
+                Ui.Close(form);
+            }
+        }
+
+        [Fact]
         public void MonitorWindowFollowsItsChannel()
         {
             MainForm form = Ui.NewForm();

@@ -29,6 +29,13 @@ namespace AT4500.Tests
             form = Ui.NewForm(false);
             Assert.Equal(3, form.g_Config.nTraceWidth);
             Ui.Close(form);
+
+            // a file that can't be read gives way to defaults
+            File.WriteAllText(Ui.ConfigFile, "not a config");
+            form = Ui.NewForm(false);
+            Assert.Equal(1, form.g_Config.nTraceWidth);
+            Assert.Equal(Const.CONFIG_VER, form.g_Config.APP_VER);
+            Ui.Close(form);
         }
     }
 }
