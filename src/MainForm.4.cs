@@ -700,7 +700,8 @@ namespace AT4500
                 catch
                 {
                     PrintTip("File Error!_文件错误！", Color.Red);
-                    g_fsWriteCSV.Close();
+                    // Close flushes again and throws again, but still releases the handle.
+                    try { g_fsWriteCSV.Close(); } catch { }
                 }
             }
             //关闭文件
@@ -714,7 +715,8 @@ namespace AT4500
                 catch
                 {
                     PrintTip("File Error!_文件错误！", Color.Red);
-                    g_fsWriteAuxCSV.Close();
+                    // Close flushes again and throws again, but still releases the handle.
+                    try { g_fsWriteAuxCSV.Close(); } catch { }
                 }
             }
         }
