@@ -24,7 +24,7 @@ namespace AT4500
     {
         private void cbiUpper_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiUpper.SelectedItem;
@@ -32,8 +32,8 @@ namespace AT4500
             g_Config.nUpper = item.ID;
             // The temperature axis uses the item IDs directly as degree values. For example, lower
             // 0 and upper 200 give span 200 and a grid step of 20.
-            iPlot.get_YAxis(0).Min = (double)g_Config.nLower;
-            iPlot.get_YAxis(0).Span = (double)(g_Config.nUpper - g_Config.nLower);
+            iPlot.get_YAxis(0).Min = g_Config.nLower;
+            iPlot.get_YAxis(0).Span = g_Config.nUpper - g_Config.nLower;
             iPlot.get_YAxis(0).DesiredStart = iPlot.get_YAxis(0).Min;
             // Ten grid divisions across the span.
             iPlot.get_YAxis(0).DesiredIncrement = iPlot.get_YAxis(0).Span / 10.0;
@@ -41,7 +41,7 @@ namespace AT4500
 
         private void cbiLower_V_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiLower_V.SelectedItem;
@@ -55,12 +55,12 @@ namespace AT4500
 
         private void cbiUpper_V_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem1 = new ComboItem();
+            ComboItem comboItem1;
             General.type.ITEM itemLower;
             comboItem1 = (ComboItem)cbiLower_V.SelectedItem;
             itemLower = (General.type.ITEM)(comboItem1.Value);
 
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiUpper_V.SelectedItem;
@@ -100,7 +100,7 @@ namespace AT4500
 
         private void cbiBaud_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiBaud.SelectedItem;
@@ -129,7 +129,7 @@ namespace AT4500
             g_Config.sComPort = cbiPorts.Text;
             //如果是自动搜索联机过程，此过程不需要执行
             if (g_bComboClickEnable == false) return;
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiBaud.SelectedItem;
@@ -143,7 +143,7 @@ namespace AT4500
 
         private void cbiTraceWidth_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiTraceWidth.SelectedItem;
@@ -179,7 +179,7 @@ namespace AT4500
 
         private void cbiLanguage_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiLang.SelectedItem;
@@ -197,7 +197,7 @@ namespace AT4500
 
         private void cbiSkins_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiSkins.SelectedItem;
@@ -337,7 +337,7 @@ namespace AT4500
                 //替换默认的颜色
                 General.DGVColorPicker.DataGridViewColourPickerCell cell = gridResult[e.ColumnIndex, e.RowIndex] as General.DGVColorPicker.DataGridViewColourPickerCell;
 
-                int ch = GetChannelByCell(gridResult.Columns[e.ColumnIndex].Name, e.RowIndex); ;
+                int ch = GetChannelByCell(gridResult.Columns[e.ColumnIndex].Name, e.RowIndex);
                 //记录用户配置
                 g_Config.ChannelColor[ch] = (int)cell.Value;
             }
@@ -519,7 +519,7 @@ namespace AT4500
             if (g_bComboClickEnable == false) return;
 
 
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiUnit.SelectedItem;
@@ -547,7 +547,7 @@ namespace AT4500
 
         private void cbiLineStyle_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
 
@@ -561,7 +561,7 @@ namespace AT4500
 
         private void cbiXTime_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
 
@@ -596,7 +596,7 @@ namespace AT4500
 
         private void cbiDisplay_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
 
@@ -623,11 +623,11 @@ namespace AT4500
 
         private bool CheckComReady()
         {
-            String text = "";
+            String text;
             //读取缺省配置
             text = g_ComPort.EnumPorts();
             //自动稍索完成则尝试缺省驱动
-            if ((text) != "")
+            if (text != "")
             {
                 g_Config.sComPort = text;
                 g_Config.nBaud = 115200;
@@ -723,7 +723,7 @@ namespace AT4500
 
         private void cbiSuffix_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiSuffix.SelectedItem;
@@ -733,7 +733,7 @@ namespace AT4500
 
         private void cbiTrackStyle_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
             comboItem = (ComboItem)cbiTrackStyle.SelectedItem;
             item = (comboItem == null) ? default(General.type.ITEM) : (General.type.ITEM)(comboItem.Value);
@@ -762,7 +762,7 @@ namespace AT4500
 
         private void cbiFiles_Click(object sender, EventArgs e)
         {
-            ComboItem comboItem = new ComboItem();
+            ComboItem comboItem;
             General.type.ITEM item;
 
             comboItem = (ComboItem)cbiFiles.SelectedItem;

@@ -352,7 +352,7 @@ namespace AT4500
         /// <param name="e"></param>
         private void GridResult_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridViewColumn col = new DataGridViewColumn();
+            DataGridViewColumn col;
             col = gridResult.Columns[e.ColumnIndex];
             //启用开关
             if (col.Name.Contains("en"))
@@ -403,9 +403,6 @@ namespace AT4500
                 {
                     if (gridResult[col.Name, e.RowIndex].Value == null) return;
                           
-                    string sEn = "en" + col.Name.Substring(2);
-                    bool bEn = (bool)gridResult.Rows[e.RowIndex].Cells[sEn].EditedFormattedValue;
-        
                     int iCh = int.Parse(gridResult.Rows[e.RowIndex].Cells[col.Name].Value.ToString());
                     Plot_SetSelectLineWidth(iCh - 1);
                 }
@@ -421,7 +418,7 @@ namespace AT4500
             // Header rows carry no channel, so double-clicks on them are ignored.
             if (IsModuleHead(e.RowIndex))
                 return;
-            DataGridViewColumn col = new DataGridViewColumn();
+            DataGridViewColumn col;
             col = gridResult.Columns[e.ColumnIndex];
             //打开通道
             if (col.Name.Contains("result"))

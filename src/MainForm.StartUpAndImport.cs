@@ -264,7 +264,7 @@ namespace AT4500
                                 if (sSepa.Length != nChannels + nDataColumns)
                                 {
                                     string sError = "Data Index:" + (nLine - nTitleLine);
-                                    string s = "The Data are invalid!" + "\n" + sError + "_数据错误！" + "\n" + sError; ;
+                                    string s = "The Data are invalid!" + "\n" + sError + "_数据错误！" + "\n" + sError;
                                     ErrorBox(s,null);
                                     PrintTip(General.Local.Text(s, 0), Color.Red);
                                     break;
@@ -380,8 +380,6 @@ namespace AT4500
  
 
             iPlot.get_XAxis(0).TrackingStyle = iPlotLibrary.TxiPlotTrackingStyle.itsNone;
-
-            string sName = dgvLoger.Columns[3].Name;
 
             // With fewer than two rows there is no interval to measure.
             if (QTY < 1)
