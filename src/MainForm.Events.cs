@@ -803,7 +803,7 @@ namespace AT4500
 
 
                 //1024点的条件： 如果是2线快速刷新则有64通道，3线则需要32，如果控制23XP则64因为是单线DEVICE通讯
-                uint rate = 0;
+                int nGroup = 0;
 
                 //刷新率比起32或者64条通道都要低，所以需要修改
                 //快速刷新，自动将设备切换到低速
@@ -811,19 +811,19 @@ namespace AT4500
                 {
                     if (g_nChannels > 64)
                     {
-                        rate = 1;
+                        nGroup = 1;
                     }
                 }
                 else
                 {
                     if (g_nChannels > 64)
                     {
-                        rate = 3;
+                        nGroup = 3;
                     }
                     else if (g_nChannels > 32)
                     {
                         //快速或者中速刷新率目测只有大约5Hz,必然只能设置为慢速
-                        rate = 2;
+                        nGroup = 2;
                     }
                 }
                 //清理表格显示
@@ -831,7 +831,7 @@ namespace AT4500
                 //更新表格的tooltip
                 UpdateResultToolTip();
                 //O通道时 ， 有几个不合法刷新率
-                General.Ctrl.CBIAddItem(cbiRate, Const.G_RATE, g_Config.Rate, (int)rate);
+                General.Ctrl.CBIAddItem(cbiRate, Const.G_RATE, g_Config.Rate, nGroup);
                 //故意减缓8206A的数据获取速度
                 if (g_ComPort.s45_Type  == "VAR")
                 {

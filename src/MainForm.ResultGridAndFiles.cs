@@ -32,21 +32,21 @@ namespace AT4500
                     {
                         continue;
                     }
-                    DataGridViewCell a = gridResult["ch"+j.ToString(), i];
+                    DataGridViewCell chCell = gridResult["ch"+j.ToString(), i];
                     // Cells past the last channel hold no number. Meeting one ends the whole pass,
                     // including any later columns, not just this column.
-                    if (a.Value == null) return;
+                    if (chCell.Value == null) return;
                     // Grid cells hold 1-based channel numbers; the arrays below are 0-based.
-                    int iCh = int.Parse(a.Value.ToString());
+                    int iCh = int.Parse(chCell.Value.ToString());
                     iCh--;
                     if (iCh == channel)
                     {
                         if (g_Config.ChannelEnable[iCh])
                         {
-                            DataGridViewLabelXCell b = (DataGridViewLabelXCell)gridResult["name" + j.ToString(), i];
-                            b.Style.BackColor = Color.DimGray;
-                            b.Value = sName;
-                            b.ToolTipText = sName + "\n" + NameToolTip();
+                            DataGridViewLabelXCell nameLabel = (DataGridViewLabelXCell)gridResult["name" + j.ToString(), i];
+                            nameLabel.Style.BackColor = Color.DimGray;
+                            nameLabel.Value = sName;
+                            nameLabel.ToolTipText = sName + "\n" + NameToolTip();
                         }
                     }
                 }
@@ -69,9 +69,9 @@ namespace AT4500
                     {
                         continue;
                     }
-                    DataGridViewCell a = gridResult["ch" + j.ToString(), i];
-                    if (a.Value == null) return;
-                    int iCh = int.Parse(a.Value.ToString());
+                    DataGridViewCell chCell = gridResult["ch" + j.ToString(), i];
+                    if (chCell.Value == null) return;
+                    int iCh = int.Parse(chCell.Value.ToString());
                     iCh--;
                     // Guards against grid cells numbered past the channel count before any
                     // per-channel list is indexed.
@@ -79,16 +79,16 @@ namespace AT4500
                     {
                         if (g_Config.ChannelEnable[iCh])
                         {
-                            DataGridViewLabelXCell b = (DataGridViewLabelXCell)gridResult["result" + j.ToString(), i];
-                            b.ToolTipText = "";
+                            DataGridViewLabelXCell resultLabel = (DataGridViewLabelXCell)gridResult["result" + j.ToString(), i];
+                            resultLabel.ToolTipText = "";
                             // The limit lists can be empty before limits are read. The tooltip
                             // then shows only the double-click hint.
                             if (g_ComPort.f45_LowerList.Count > 0)
                             {
-                                b.ToolTipText = "CH" + (iCh + 1).ToString() + ": ["
+                                resultLabel.ToolTipText = "CH" + (iCh + 1).ToString() + ": ["
                                     + g_ComPort.f45_LowerList[iCh].ToString() + "," + g_ComPort.f45_UpperList[iCh].ToString() + "]\n";
                             }
-                            b.ToolTipText += Local.Text("Double-Click to Open a Monitor Window_双击打开监视窗口", 0);
+                            resultLabel.ToolTipText += Local.Text("Double-Click to Open a Monitor Window_双击打开监视窗口", 0);
                         }
                     }
                 }
@@ -112,28 +112,28 @@ namespace AT4500
                     }
 
                     //当做ChTable处理，cell的内容是通道，查询是否开启
-                    DataGridViewCell a = gridResult["ch" + j.ToString(), i];
-                    if (a.Value == null) return;
-                    int iCh = int.Parse(a.Value.ToString());
+                    DataGridViewCell chCell = gridResult["ch" + j.ToString(), i];
+                    if (chCell.Value == null) return;
+                    int iCh = int.Parse(chCell.Value.ToString());
                     iCh--;
                     if (iCh < g_nChannels)
                     {
                         if (g_Config.ChannelEnable[iCh])
                         {
 
-                            DataGridViewLabelXCell d = (DataGridViewLabelXCell)gridResult["result" + j.ToString(), i];
+                            DataGridViewLabelXCell resultLabel = (DataGridViewLabelXCell)gridResult["result" + j.ToString(), i];
                             // Magnitudes over 2000 are shown as OPEN. This skips limit colouring,
                             // MinMax, the monitor window and the change highlight, and it leaves
                             // the cell's previous colours.
                             if (Math.Abs(fValueArray[iCh]) > 2000)
                             {
-                                d.Value = "OPEN";
+                                resultLabel.Value = "OPEN";
                             }
                             else
                             {
-                                string oldStr = (string)d.Value;
+                                string oldStr = (string)resultLabel.Value;
                                 string sShow = FormatResult(iCh, fValueArray[iCh]);
-                                d.Value = sShow;
+                                resultLabel.Value = sShow;
 
                                 double newValue;
                                 // FormatResult can also return OPEN. 1E20 stands in for it, so it
@@ -147,8 +147,8 @@ namespace AT4500
                                     newValue = double.Parse(sShow);
                                 }
 
-                                d.Style.BackColor = Color.Black;
-                                d.Style.ForeColor = a.Style.ForeColor;
+                                resultLabel.Style.BackColor = Color.Black;
+                                resultLabel.Style.ForeColor = chCell.Style.ForeColor;
                                 int emLevel = 0;
                                 if (g_ComPort.f45_LowerList.Count > 0)
                                 {
@@ -157,14 +157,14 @@ namespace AT4500
                                     if (newValue < lower)
                                     {
                                         emLevel = -1;
-                                        d.Style.BackColor = Color.Red;
-                                        d.Style.ForeColor = Color.White;
+                                        resultLabel.Style.BackColor = Color.Red;
+                                        resultLabel.Style.ForeColor = Color.White;
                                     }
                                     else if (newValue > upper)
                                     {
                                         emLevel = 1;
-                                        d.Style.BackColor = Color.Red;
-                                        d.Style.ForeColor = Color.White;
+                                        resultLabel.Style.BackColor = Color.Red;
+                                        resultLabel.Style.ForeColor = Color.White;
                                     }
                                 }
                                 if (newValue < 1E20) MinMax(iCh, newValue);
@@ -187,11 +187,11 @@ namespace AT4500
                                 // more since the last update, and back to black otherwise.
                                 if (Math.Abs(oldValue - newValue) >= 1)
                                 {
-                                    a.Style.BackColor = Color.DimGray;
+                                    chCell.Style.BackColor = Color.DimGray;
                                 }
                                 else
                                 {
-                                    a.Style.BackColor = Color.Black;
+                                    chCell.Style.BackColor = Color.Black;
                                 }
                             }
                         }
@@ -261,14 +261,14 @@ namespace AT4500
         private Point GetChCell(int ch)
         {
             //模块数
-            Point b = new Point
+            Point cell = new Point
                 {
                     X = ch % m_nGridChannels,
                     Y = ch /m_nGridChannels,
                 };
             // X is the position within a grid column and Y the column. With m_nGridChannels 16,
             // channel 17 gives (1, 1).
-            return b;
+            return cell;
         }
 
         private int GetChannelByCell(string ColName, int row)
@@ -276,8 +276,8 @@ namespace AT4500
             // Takes everything from index 5 as the column number. Channel = column × row count +
             // row; column 2 with 10 rows at row 3 gives 23.
             string s = ColName.Substring(5);  //ChXX
-            int a = int.Parse(s);
-            int ch = a * gridResult.Rows.Count + row;
+            int nColumn = int.Parse(s);
+            int ch = nColumn * gridResult.Rows.Count + row;
             return ch;
         }
         //创建结果表格
@@ -286,52 +286,52 @@ namespace AT4500
             // Each data column adds five grid columns, suffixed with the same index. Other methods
             // find cells by "ch", "name", "en", "type" and "result" plus that index, so the names
             // must stay in step.
-            DataGridViewLabelXColumn a = new DataGridViewLabelXColumn()
+            DataGridViewLabelXColumn chCol = new DataGridViewLabelXColumn()
             {
                 Name = "ch" + nResColumn.ToString(),
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 Width = M_nColChWidth
             };
             
-            a.DefaultCellStyle.BackColor = Color.Black;
-            a.ToolTipText = "Double Click to Change Color";
-            this.gridResult.Columns.Add(a);
+            chCol.DefaultCellStyle.BackColor = Color.Black;
+            chCol.ToolTipText = "Double Click to Change Color";
+            this.gridResult.Columns.Add(chCol);
 
-            DataGridViewLabelXColumn b = new DataGridViewLabelXColumn()
+            DataGridViewLabelXColumn nameCol = new DataGridViewLabelXColumn()
             {
                 Name = "name" + nResColumn.ToString(),
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 Width = M_nColNameWidth
             };
-            b.DefaultCellStyle.BackColor = Color.Black;
-            this.gridResult.Columns.Add(b);
+            nameCol.DefaultCellStyle.BackColor = Color.Black;
+            this.gridResult.Columns.Add(nameCol);
 
-            DataGridViewCheckBoxColumn c = new DataGridViewCheckBoxColumn()
+            DataGridViewCheckBoxColumn enCol = new DataGridViewCheckBoxColumn()
             {
                 Name = "en" + nResColumn.ToString(),
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 Width = M_nColEnWidth
             };
-            c.DefaultCellStyle.BackColor = Color.Black;
-            this.gridResult.Columns.Add(c);
+            enCol.DefaultCellStyle.BackColor = Color.Black;
+            this.gridResult.Columns.Add(enCol);
 
-            DataGridViewLabelXColumn d = new DataGridViewLabelXColumn()
+            DataGridViewLabelXColumn typeCol = new DataGridViewLabelXColumn()
             {
                 Name = "type" + nResColumn.ToString(),
                 Width = M_nColTypeWidth
             };
-            d.DefaultCellStyle.BackColor = Color.Black;
-            this.gridResult.Columns.Add(d);
+            typeCol.DefaultCellStyle.BackColor = Color.Black;
+            this.gridResult.Columns.Add(typeCol);
 
-            DataGridViewLabelXColumn DGVColumn2 = new DataGridViewLabelXColumn()
+            DataGridViewLabelXColumn resultCol = new DataGridViewLabelXColumn()
             {
                 Name = "result" + nResColumn.ToString(),
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 Width = M_nColResultWidth
             };
             
-            DGVColumn2.DefaultCellStyle.BackColor = Color.Black;
-            this.gridResult.Columns.Add(DGVColumn2);
+            resultCol.DefaultCellStyle.BackColor = Color.Black;
+            this.gridResult.Columns.Add(resultCol);
 
         }
 
@@ -504,9 +504,9 @@ namespace AT4500
             else if (col.Name.Contains("ch"))
             {
                 string sCol = col.Name.Substring(2);
-                DataGridViewCell a = gridResult.Rows[e.RowIndex].Cells[col.Name];
-                if (a.Value == null) return;
-                int iCh = int.Parse(a.Value.ToString());
+                DataGridViewCell chCell = gridResult.Rows[e.RowIndex].Cells[col.Name];
+                if (chCell.Value == null) return;
+                int iCh = int.Parse(chCell.Value.ToString());
                 iCh--;
                 bool bEn = (bool)gridResult.Rows[e.RowIndex].Cells["en" + sCol].EditedFormattedValue;
                 if (!bEn) return;
@@ -518,10 +518,10 @@ namespace AT4500
                     // The colour is stored in Win32 form and read back from there, so the cells
                     // show exactly what the config holds, without alpha.
                     g_Config.ChannelColor[iCh] = ColorTranslator.ToWin32(clr);
-                    DataGridViewLabelXCell a1 = (DataGridViewLabelXCell)gridResult[e.ColumnIndex, e.RowIndex];
-                    a1.Style.ForeColor = ColorTranslator.FromWin32(g_Config.ChannelColor[iCh]);
-                    DataGridViewLabelXCell b = (DataGridViewLabelXCell)gridResult["result" + sCol, e.RowIndex];
-                    b.Style.ForeColor = ColorTranslator.FromWin32(g_Config.ChannelColor[iCh]);
+                    DataGridViewLabelXCell chLabel = (DataGridViewLabelXCell)gridResult[e.ColumnIndex, e.RowIndex];
+                    chLabel.Style.ForeColor = ColorTranslator.FromWin32(g_Config.ChannelColor[iCh]);
+                    DataGridViewLabelXCell resultLabel = (DataGridViewLabelXCell)gridResult["result" + sCol, e.RowIndex];
+                    resultLabel.Style.ForeColor = ColorTranslator.FromWin32(g_Config.ChannelColor[iCh]);
                     Plot_SetColor(iCh, g_Config.ChannelColor[iCh]);
                 }
 
@@ -542,16 +542,16 @@ namespace AT4500
             // folder plus "_FULL" receives a file of the same name. "D:\log\AUTO\AUTO_0001.CSV"
             // maps to "D:\log\AUTO_FULL\AUTO_0001.CSV".
             string sDir = g_sFilePath.Substring(0, g_sFilePath.LastIndexOf('\\'));
-            string path0 = sDir + "_FULL";
+            string sFullDir = sDir + "_FULL";
 
-            if (!Directory.Exists(path0))
+            if (!Directory.Exists(sFullDir))
             {
                 // Outside the try, so a failure to create the folder reaches the caller as an
                 // exception rather than a 0.
-                Directory.CreateDirectory(path0);
+                Directory.CreateDirectory(sFullDir);
             }
     
-            g_sAuxFile = path0 + g_sFilePath.Substring(g_sFilePath.LastIndexOf('\\'));
+            g_sAuxFile = sFullDir + g_sFilePath.Substring(g_sFilePath.LastIndexOf('\\'));
 
             //写CSV文件头
             try
@@ -807,17 +807,17 @@ namespace AT4500
 
             //把字符串转换为byte类型并写入csv文件
             char[] cha = s.ToCharArray();
-            byte[] b = new byte[cha.Length];
-            Encoder g_Encoder = Encoding.UTF8.GetEncoder();
-            g_Encoder.GetBytes(cha, 0, cha.Length, b, 0, true);
+            byte[] bytes = new byte[cha.Length];
+            Encoder encoder = Encoding.UTF8.GetEncoder();
+            encoder.GetBytes(cha, 0, cha.Length, bytes, 0, true);
 
             try
             {
-                g_fsWriteCSV.Write(b, 0, b.Length);
+                g_fsWriteCSV.Write(bytes, 0, bytes.Length);
                 if (g_Config.Split != 0
                     && g_fsWriteAuxCSV != null)
                 {
-                    g_fsWriteAuxCSV.Write(b, 0, b.Length);
+                    g_fsWriteAuxCSV.Write(bytes, 0, bytes.Length);
                 }
                 // Rolls over to a new file when the elapsed time reaches a positive multiple of
                 // Split, after the current row is written, so the boundary row ends the old file.

@@ -417,7 +417,7 @@ namespace AT4500
         }
 
 
-        public void PrintTip(string sTip, Color ForeColor ,int sOffDelay=0)
+        public void PrintTip(string sTip, Color ForeColor ,int nOffDelay=0)
         {
 
             lblTip.Text = General.Local.Text(sTip, 0);
@@ -426,9 +426,9 @@ namespace AT4500
             lblTip.ForeColor = ForeColor;
             // A positive delay, in the timer's interval units, starts the timer. Zero leaves the
             // tip showing.
-            if (sOffDelay > 0)
+            if (nOffDelay > 0)
             {
-                timerTipOff.Interval = sOffDelay;
+                timerTipOff.Interval = nOffDelay;
                 timerTipOff.Enabled = true;
             }
         }

@@ -201,10 +201,10 @@ namespace AT4500
                 if (i < m_nDataColumns - 1)
                 {
                     //数据列之间插入一个空白列
-                    DataGridViewLabelXColumn ntC = new DataGridViewLabelXColumn();
-                    ntC.Width = 5;
-                    ntC.DefaultCellStyle.BackColor = Color.DarkGray;
-                    gridResult.Columns.Add(ntC);
+                    DataGridViewLabelXColumn spacerCol = new DataGridViewLabelXColumn();
+                    spacerCol.Width = 5;
+                    spacerCol.DefaultCellStyle.BackColor = Color.DarkGray;
+                    gridResult.Columns.Add(spacerCol);
                 }
             }
             //根据数据列数和通道数为Grid控件分配行和宽度

@@ -26,16 +26,16 @@ namespace AT4500
             m_b1st = true;
         }
 
-        public void UpdateChannelResult(string sValue, int nOK)
+        public void UpdateChannelResult(string sValue, int nLevel)
         {
             this.lblResult.Text = sValue;
-            // Only the sign of nOK counts: negative LOW, positive HIGH, zero OK.
-            if(nOK <0)
+            // Only the sign of nLevel counts: negative LOW, positive HIGH, zero OK.
+            if(nLevel <0)
             {
                 lblPass.Text = @"LOW";
                 lblPass.BackColor = Color.Red;
             }
-            else if(nOK>0)
+            else if(nLevel>0)
             {
                 lblPass.Text = @"HIGH";
                 lblPass.BackColor = Color.Red;
